@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using WebView2.DevTools.Dom;
+using Sunny.UI;
+using static Module1;
+using Serenity.Services;
+
+namespace Obsalin
+{
+    public partial class FrmIndotradingCom : FrmWithCallBack
+    {
+        public async void ScrollAndNextPage()
+        {
+            int curStep = 0;
+            try
+            {
+                curStep = 1;
+                Session.LastProcess = SERT("jw", 180484419);
+                curStep = 2;
+
+                int delay = new RandomGenerator().RandomNumber(Session.Cfg.IntervalListMin, Session.Cfg.IntervalListMax);
+                ShowWaiting(delay);
+                await Task.Delay(delay * 1000);
+                curStep = 3;
+
+                if (IsDevelopment)
+                    App.IsiListKode(ToolId, 201, SERT("@f", 930080769), SERT("z", 1005869626));
+
+                string selLogin = App.ProsesCode(ToolId, SERT("dl", 1284012817));
+                var selTarget = await WebView2Helper.FindElementSafe(Driver, selLogin, true);
+
+                if (selTarget is null)
+                {
+                    curStep = 5;
+
+                    if (!await AutoLogin())
+                    {
+                        StopScrape();
+
+                        if (Session.Targets.Count > 0)
+                            BtnContinue.Visible = true;
+
+                        AddLog(BaseConfig<CT>.Current.PleaseLogin, SERT("鐆鐡鐩鐠", 1591972943), true);
+                        ShowWarningDialog(BaseConfig<CT>.Current.PleaseLogin, true);
+                        return;
+                    }
+                }
+
+                curStep = 6;
+
+                var noResult = await WebView2Helper.FindElementSafe(Driver, selNoResultFound, true);
+                if (noResult is not null)
+                {
+                    curStep = 7;
+                    StopScrape();
+                    AddLog(BaseConfig<CT>.Current.NoResultStop, SERT("6;hv6yy~q|{s` ", 1139792696), true);
+                    ShowWarningDialog(BaseConfig<CT>.Current.NoResultStop, true);
+                    return;
+                }
+
+                curStep = 7;
+
+                await GetList();
+                int targetCount = Session.Targets.Count;
+                curStep = 8;
+
+                if (targetCount > 0)
+                {
+                    if (!Session.IsProcessing) return;
+                    GetDetail();
+                }
+                else
+                {
+                    Session.IsStopScroll = true;
+                    AddLog(BaseConfig<CT>.Current.NoResultStop, SERT("팲팕팝팔", 1469043579), true);
+                    StopScrape();
+                }
+
+                selLogin = null;
+                selTarget = null;
+                noResult = null;
+            }
+            catch (Exception ex)
+            {
+                AddLog(string.Format(SERT("7;0~2rqq|i ~w2t{s", 1979402046), curStep, ex.Message), SERT("8:7 )+", 18826074), true);
+                StopScrape();
+            }
+        }
+        public async Task SetDataList(bool CallFromRefresh = false)
+        {
+            var api = new RsApi<List<List>>();
+            var list = new List<string>();
+
+            try
+            {
+                while (api.Id == 0)
+                    api = await Template.GetListAsync(new ViaToolService(), ToolId, Session.Cfg.Port);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(SERT("8302", 4) + ex.Message);
+            }
+            finally
+            {
+                dataTree.Nodes.Clear();
+
+                foreach (var x in api.Data)
+                {
+                    TreeNode rootNode = new(x.Name);
+
+                    foreach (var y in x.Subs)
+                        rootNode.Nodes.Add(new TreeNode(y.Name)
+                        {
+                            Tag = y.Id
+                        });
+
+                    dataTree.Nodes.Add(rootNode);
+                }
+
+                dataTree.ExpandAll();
+            }
+        }
+        private async void SetupForm(Account account, object frmMenu)
+            {
+            try
+            {
+                var api = new RsApi<List<ExtractorCode>>();
+
+                try
+                {
+                    while (api.Id == 0)
+                        api = await Template.GetListCodeAsyncExtractor(new ViaToolService(), ToolId, Session.Cfg.Port);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(SERT("8302", 4) + ex.Message);
+                }
+                finally
+                {
+                    var list = api.Data;
+
+                    foreach (ExtractorCode o in list)
+                    {
+                        string code = o.Code;
+                        AppSession? opts = Session;
+                        int num = o.Id;
+                        switch (num)
+                        {
+                            case 75:
+                                {
+                                    var setting = new Extractor_75(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            case 85:
+                                {
+                                    var setting = new Extractor_85(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            case 130:
+                            {
+                                var setting = new Extractor_130(opts)
+                                {
+
+                                };
+
+                                if (setting.IsValidSession && (setting is not null))
+                                    setting.ToRuntime(ref Session); break;
+                            }
+                            case 218:
+                                {
+                                    var setting = new Extractor_218(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            case 242:
+                                {
+                                    var setting = new Extractor_242(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            case 249:
+                                {
+                                    var setting = new Extractor_249(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            case 250:
+                                {
+                                    var setting = new Extractor_250(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            case 278:
+                            {
+                                var setting = new Extractor_278(opts)
+                                {
+
+                                };
+
+                                if (setting.IsValidSession && (setting is not null))
+                                    setting.ToRuntime(ref Session); break;
+                            }
+                            case 287:
+                                {
+                                    var setting = new Extractor_287(opts)
+                                    {
+
+                                    };
+
+                                    if (setting.IsValidSession && (setting is not null))
+                                        setting.ToRuntime(ref Session); break;
+                                }
+                            default:
+                                ExtractorBase listReady = new ExtractorBase(opts);
+                                break;
+                        }
+                    }
+
+                    AppSession ioex = Session;
+                    await ioex["Login"].Action();
+                }
+            }
+            finally
+            {
+                Account = account;
+
+                foreach (var acc in WebView2Helper.Work.ClientProfiles)
+                    cbAccount.AddCustomItem(acc.Key);
+
+                cbAccount.SelectedIndex = 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Sunny.UI;
+
+namespace Obsalin
+{
+    public partial class FrmIndotradingComSetting : UIEditForm
+    {
+        private AppSession Session;
+
+        bool SdhInit = false;
+
+        public FrmIndotradingComSetting(AppSession session)
+        {
+            InitializeComponent();
+
+            Session = session;
+
+            TabOptions.BackColor = this.BackColor;
+            TabFilters.BackColor = this.BackColor;
+
+            App.TranslateForms.Add(this);
+            TranslateForm();
+        }
+
+        private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Session.Cfg.PhoneFormat = PhoneFormat.Text;
+
+            if (SdhInit) SetFilterPhoneInitial();
+        }
+
+        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        {
+            SetCfg(Session.Cfg);
+            SdhInit = true;
+
+            SetFilterPhoneInitial();
+        }
+
+        private void BtnReset_Click(object sender, EventArgs e)
+        {
+            var cfg = new AppSettings();
+            SetCfg(cfg);
+        }
+
+        private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
+        {
+            Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
+        }
+
+        private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
+        {
+            if (SdhInit) SetFilterPhoneInitial();
+        }
+
+        public void SetCfg(AppSettings cfg)
+        {
+            Username.Text = cfg.Username;
+            Password.Text = cfg.Password;
+            FilterPhoneInitial.Text = cfg.FilterPhoneInitial;
+
+            PhoneFormat.SelectedIndex = PhoneFormat.FindStringExact(cfg.PhoneFormat);
+
+            if (!string.IsNullOrEmpty(cfg.Password))
+                Password.Text = cfg.Password;
+
+            IsSaveOnlyHasPhone.Checked = cfg.IsSaveOnlyHasPhone;
+
+            IntervalListMin.Text = cfg.IntervalListMin.ToString();
+            IntervalListMax.Text = cfg.IntervalListMax.ToString();
+            IntervalNextPageMin.Text = cfg.IntervalNextPageMin.ToString();
+            IntervalNextPageMax.Text = cfg.IntervalNextPageMax.ToString();
+            IntervalDetailMin.Text = cfg.IntervalDetailMin.ToString();
+            IntervalDetailMax.Text = cfg.IntervalDetailMax.ToString();
+            FilterUrls.Text = cfg.FilterUrls;
+        }
+
+        public void TranslateForm()
+        {
+            var e = Sunny.UI.BaseConfig<CT>.Current;
+
+            Text = e.Options;
+            TabOptions.Text = e.Options;
+            TabFilters.Text = e.Filters;
+
+            LblLogin.Text = e.Login;
+            LblUsername.Text = e.Username;
+            LblPassword.Text = e.Password;
+
+            LblOptions.Text = e.Options;
+            IsSaveOnlyHasPhone.Text = e.IsSaveOnlyHasPhone;
+            LblInterval.Text = e.Interval;
+            LblIntervalList.Text = e.GetList;
+            LblIntervalNextPage.Text = e.NextPage;
+            LblIntervalDetail.Text = e.GetDetail;
+            LblSecond1.Text = e.Seconds;
+            LblSecond2.Text = e.Seconds;
+            LblSecond3.Text = e.Seconds;
+
+            LblFilterUrls.Text = e.FilterBlockedUrls;
+
+            BtnReset.Text = e.ResetDefault;
+        }
+
+        public void SetFilterPhoneInitial()
+        {
+            var separator = "";
+
+            try
+            {
+                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("*", "");
+                Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
+
+                if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
+                {
+                    var textX = StringHelper.GetBetween(PhoneFormat.Text, "{", "}");
+
+                    if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
+                    {
+                        var numbers = FilterPhoneInitial.Text.Split(new string[] { "." }, System.StringSplitOptions.None);
+
+                        var listOfPhone = new List<string>();
+
+                        foreach (var phoneNo in numbers)
+                        {
+                            listOfPhone.Add(textX + phoneNo + " ...");
+                        }
+
+                        separator = string.Join(Environment.NewLine, listOfPhone);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Debug("" + ex.Message, "");
+            }
+
+            FilterPhoneInitialInfo.Text = separator + Environment.NewLine + Environment.NewLine + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
+        }
+    }
+}
