@@ -10,8 +10,6 @@ using System;
 using System.Linq;
 using System.Text.Json;
 using System.Windows.Forms;
-using Obsalin.ScraperService;
-using Obsalin.AppSessionService;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 

@@ -76,7 +76,7 @@ namespace Obsalin
                             }
 
                             step = 7;
-                            if (!string.IsNullOrEmpty(Name))
+                            if (!string.IsNullOrEmpty(info.Name))
                             {
                                 step = 8;
                                 var between = StringHelper.GetBetween(info.Url, Module1.SERT("䯩", 1139035076), Module1.SERT("ᆊᇅᇗᇔᇜ", 883691940));

@@ -6,7 +6,6 @@ namespace Obsalin
     using System;
     using System.Text.Json;
     using System.Windows.Forms;
-    using WebView2Hlp;
 
     public partial class FrmIndotradingCom : FrmWithCallBack
     {
@@ -49,6 +48,10 @@ namespace Obsalin
             {
                 Invoke(new Action(() =>
                 {
+                    Step = 1;
+                    Driver = Browser.Driver;
+                    Step = 2;
+                    if (Session.IsProcessing) ScrollAndNextPage();
                 }));
             }
             catch (Exception ex)

@@ -29,6 +29,8 @@ namespace Obsalin
                     App.IsiListKode(ToolId, 201, SERT("@f", 930080769), SERT("z", 1005869626));
 
                 string selLogin = App.ProsesCode(ToolId, SERT("dl", 1284012817));
+                selContainerList = App.ProsesCode(ToolId, nameof(selContainerList));
+                selNoResultFound = App.ProsesCode(ToolId, nameof(selNoResultFound));
                 var selTarget = await WebView2Helper.FindElementSafe(Driver, selLogin, true);
 
                 if (selTarget is null)
@@ -104,7 +106,7 @@ namespace Obsalin
             }
             finally
             {
-                dataTree.Nodes.Clear();
+                SaveToList.Nodes.Clear();
 
                 foreach (var x in api.Data)
                 {
@@ -113,17 +115,19 @@ namespace Obsalin
                     foreach (var y in x.Subs)
                         rootNode.Nodes.Add(new TreeNode(y.Name)
                         {
+                            Name = y.Id.ToString(),
                             Tag = y.Id
                         });
 
-                    dataTree.Nodes.Add(rootNode);
+                    SaveToList.Nodes.Add(rootNode);
                 }
 
-                dataTree.ExpandAll();
+                SaveToList.ExpandAll();
             }
         }
         private async void SetupForm(Account account, object frmMenu)
             {
+            InitForm(account);
             try
             {
                 var api = new RsApi<List<ExtractorCode>>();
@@ -152,7 +156,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_75(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -162,7 +166,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_85(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -172,7 +176,7 @@ namespace Obsalin
                             {
                                 var setting = new Extractor_130(opts)
                                 {
-
+                                    Code = code, ToolId = ToolId
                                 };
 
                                 if (setting.IsValidSession && (setting is not null))
@@ -182,7 +186,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_218(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -192,7 +196,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_242(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -202,7 +206,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_249(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -212,7 +216,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_250(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -222,7 +226,7 @@ namespace Obsalin
                             {
                                 var setting = new Extractor_278(opts)
                                 {
-
+                                    Code = code, ToolId = ToolId
                                 };
 
                                 if (setting.IsValidSession && (setting is not null))
@@ -232,7 +236,7 @@ namespace Obsalin
                                 {
                                     var setting = new Extractor_287(opts)
                                     {
-
+                                        Code = code, ToolId = ToolId
                                     };
 
                                     if (setting.IsValidSession && (setting is not null))
@@ -251,6 +255,8 @@ namespace Obsalin
             finally
             {
                 Account = account;
+                FrmMenu = frmMenu;
+                SetupBrowser();
 
                 foreach (var acc in WebView2Helper.Work.ClientProfiles)
                     cbAccount.AddCustomItem(acc.Key);

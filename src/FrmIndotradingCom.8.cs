@@ -1,11 +1,6 @@
-using ExtensionMethods;
-using Mapster;
 using Microsoft.CSharp.RuntimeBinder;
 using Obsalin.Shared;
-using Obsalin.Shared.BadHttpClient;
 using Obsalin.Shared.Extension;
-using Obsalin.Shared.Models;
-using Obsalin.Shared.Models.Apis;
 using Sunny.UI;
 using System;
 using System.ComponentModel;
@@ -45,18 +40,6 @@ namespace Obsalin
             {
                 AddLog($"Error [{step}] ({ex.Message})", ConstDefaultTag.TAG_ERROR, true);
             }
-        }
-
-        private void BtnProses_Click(object sender, EventArgs e)
-        {
-            if(this.Session.IsProcessing)
-            {
-                OnStopOrProcess();
-
-                return;
-            }
-
-            StartScrape();
         }
 
         private async void StartScrape()

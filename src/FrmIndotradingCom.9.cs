@@ -20,8 +20,6 @@ using WebView2.DevTools.Dom;
 
 namespace Obsalin
 {
-    [ComVisible(true)]
-    [ClassInterface(ClassInterfaceType.AutoDual)]
     public partial class FrmIndotradingCom : FrmWithCallBack
     {
     }
@@ -75,6 +73,11 @@ namespace Obsalin
         public int JmlUpdate { get; set; }
         public int JmlIgnored { get; set; }
         public DateTime LastUpdate { get; set; }
+        /// <summary>The extractors that the tool's codes set up, by name; not saved with the session.</summary>
+        [JsonIgnore]
+        public Dictionary<string, ExtractorBase> Extractors { get; } = new Dictionary<string, ExtractorBase>();
+        /// <summary>The extractor put in under the name, else a base one for this session.</summary>
+        public ExtractorBase this[string name] => Extractors.TryGetValue(name, out var extractor) ? extractor : new ExtractorBase(this);
         /// <summary>
         /// Strings start empty rather than null, and every list starts empty, so callers can append
         /// without null checks. Page and ScrollKe count from 1, TargetLimit defaults to 10, and all

@@ -15,7 +15,7 @@ namespace Obsalin
 	public partial class FrmIndotradingCom : FrmWithCallBack
 	{
 		public Account Account;
-		public object FrmMenu;
+		public dynamic FrmMenu;
 		public int ToolId;
 		public string ToolCode;
 		public string ToolName;
@@ -98,7 +98,7 @@ namespace Obsalin
 			InitializeComponent();
 			if (InitCallSite == null)
 				InitCallSite = CallSite<Action<CallSite, FrmIndotradingCom, Account, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(
-						CSharpBinderFlags.InvokeSimpleName | CSharpBinderFlags.ResultDiscarded, "",
+						CSharpBinderFlags.InvokeSimpleName | CSharpBinderFlags.ResultDiscarded, "SetupForm",
 						null, typeof(FrmIndotradingCom),
 						new CSharpArgumentInfo[] {
 									CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null),

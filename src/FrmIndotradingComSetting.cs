@@ -11,11 +11,14 @@ namespace Obsalin
 
         bool SdhInit = false;
 
+        readonly AppSettings OldCfg;
+
         public FrmIndotradingComSetting(AppSession session)
         {
             InitializeComponent();
 
             Session = session;
+            OldCfg = session.Cfg.Clone();
 
             TabOptions.BackColor = this.BackColor;
             TabFilters.BackColor = this.BackColor;
@@ -75,6 +78,37 @@ namespace Obsalin
             IntervalDetailMin.Text = cfg.IntervalDetailMin.ToString();
             IntervalDetailMax.Text = cfg.IntervalDetailMax.ToString();
             FilterUrls.Text = cfg.FilterUrls;
+        }
+
+        /// <summary>OK writes the dialog's fields into the session's settings.</summary>
+        protected override bool CheckData()
+        {
+            GetCfg(Session.Cfg);
+            return true;
+        }
+
+        /// <summary>Closed without OK, the session keeps the settings it had.</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (!IsOK) Session.Cfg = OldCfg;
+            base.OnFormClosed(e);
+        }
+
+        public void GetCfg(AppSettings cfg)
+        {
+            cfg.Username = Username.Text;
+            cfg.Password = Password.Text;
+            cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
+            cfg.PhoneFormat = PhoneFormat.Text;
+            cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
+
+            if (StringHelper.IsNumber(IntervalListMin.Text)) cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
+            if (StringHelper.IsNumber(IntervalListMax.Text)) cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);
+            if (StringHelper.IsNumber(IntervalNextPageMin.Text)) cfg.IntervalNextPageMin = Convert.ToInt32(IntervalNextPageMin.Text);
+            if (StringHelper.IsNumber(IntervalNextPageMax.Text)) cfg.IntervalNextPageMax = Convert.ToInt32(IntervalNextPageMax.Text);
+            if (StringHelper.IsNumber(IntervalDetailMin.Text)) cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
+            if (StringHelper.IsNumber(IntervalDetailMax.Text)) cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
+            cfg.FilterUrls = FilterUrls.Text;
         }
 
         public void TranslateForm()
