@@ -17,7 +17,7 @@ namespace Obsalin
     public partial class FrmIndotradingCom : FrmWithCallBack
     {
         static readonly Dictionary<string, string> Categories = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(
-                File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(FrmIndotradingCom).Assembly.Location), "categories.json")))
+                new StreamReader(typeof(FrmIndotradingCom).Assembly.GetManifestResourceStream("Obsalin.categories.json")).ReadToEnd())
             .ToDictionary(c => c["Name"], c => c["Id"]);
         readonly object savingToLists = new object();
         int WaitingLeft;

@@ -1,7 +1,7 @@
 // Stand-in for the maker's WebView2 browser (AxBrowser, its config and events, WebView2Helper). WebView2 needs
 // Edge on Windows and a renderer is not rebuilt: pages are fetched over HTTP and the view shows the page's
 // address and text. AxBrowser.SiteRoots (a setting) points a site's root at a server on this machine: the
-// page keeps its site address, the request goes to the local server.
+// page keeps its site address, the request goes to the local server; other hosts are then not asked.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -215,10 +215,13 @@ namespace Obsalin
             WebView.Dispose();
         }
 
+        /// <summary>The local address for a page of a site in SiteRoots. Where SiteRoots is set, no other host is asked.</summary>
         static string ToLocal(string url)
         {
             var uri = new Uri(url);
-            return SiteRoots.TryGetValue(uri.GetLeftPart(UriPartial.Authority), out var local) ? local.TrimEnd('/') + uri.PathAndQuery : url;
+            if (SiteRoots.TryGetValue(uri.GetLeftPart(UriPartial.Authority), out var local)) return local.TrimEnd('/') + uri.PathAndQuery;
+            if (SiteRoots.Count > 0) throw new HttpRequestException($"{uri.Host} is not reachable: only the sites set in SiteRoots are served");
+            return url;
         }
 
         static string ToSite(string answered, string asked)

@@ -23,14 +23,21 @@ namespace Sunny.UI
         public UIStyle Style { get; set; }
 
         /// <summary>Modal question with OK and Cancel; true when the user answers OK.</summary>
-        public bool ShowAskDialog(string title, string message, UIStyle style, bool showMask)
-        {
-            return MessageBox.Show(this, message, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-        }
+        public bool ShowAskDialog(string title, string message, UIStyle style, bool showMask) => ShowMessage(title, message, true);
 
-        public void ShowWarningDialog(string message, bool showMask)
+        public void ShowWarningDialog(string message, bool showMask) => ShowMessage("", message, false);
+
+        bool ShowMessage(string title, string message, bool ask)
         {
-            MessageBox.Show(this, message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            using (var dialog = new Form { Text = title, Size = new Size(420, 170), StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog, ShowInTaskbar = false })
+            {
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(ask ? 200 : 300, 95) };
+                dialog.Controls.Add(new Label { Name = "Message", Text = message, Location = new Point(15, 15), Size = new Size(380, 70) });
+                dialog.Controls.Add(ok);
+                if (ask) dialog.Controls.Add(new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(300, 95) });
+                dialog.AcceptButton = ok;
+                return dialog.ShowDialog(this) == DialogResult.OK;
+            }
         }
 
         /// <summary>Applies the form's style colour to its background.</summary>
