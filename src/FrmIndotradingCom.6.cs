@@ -51,7 +51,10 @@ namespace Obsalin
                     Step = 1;
                     Driver = Browser.Driver;
                     Step = 2;
-                    if (Session.IsProcessing) ScrollAndNextPage();
+                    if (!Session.IsProcessing) return;
+                    // The run's stop button is usable once the driver is there.
+                    BtnProses.Enabled = true;
+                    ScrollAndNextPage();
                 }));
             }
             catch (Exception ex)

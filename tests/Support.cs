@@ -22,6 +22,7 @@ namespace Obsalin.Tests
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         public string Root { get; }
         public string LastCookie { get; private set; }
+        public int Requests { get; private set; }
 
         public LocalSite(string folder)
         {
@@ -42,6 +43,7 @@ namespace Obsalin.Tests
                         while (!string.IsNullOrEmpty(line = reader.ReadLine()))
                             if (line.StartsWith("Cookie:", StringComparison.OrdinalIgnoreCase)) cookie = line.Substring(7).Trim();
                         LastCookie = cookie;
+                        Requests++;
                         string path = Path.Combine(folder, target.Split('?')[0].Trim('/'));
                         if (Directory.Exists(path)) path = Path.Combine(path, "index.html");
                         byte[] body = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
@@ -103,16 +105,19 @@ namespace Obsalin.Tests
         public void Check(string list) => Control<TreeView>("SaveToList").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == list).Checked = true;
 
         /// <summary>Does the act, answering each dialog it opens with the given button; gives the dialog's message.</summary>
-        public string Answer(DialogResult answer, Action act)
+        public string Answer(DialogResult answer, Action act) => WithDialog(act, dialog => dialog.DialogResult = answer);
+
+        /// <summary>Does the act and hands each modal dialog it opens to the answer; gives the dialog's message.</summary>
+        public string WithDialog(Action act, Action<Form> answer)
         {
             string text = null;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
                     text = dialog.Controls.Find("Message", true).FirstOrDefault()?.Text ?? dialog.Text;
-                    dialog.DialogResult = answer;
+                    answer(dialog);
                 }
             };
             timer.Start();

@@ -116,16 +116,20 @@ namespace Obsalin
         public event Action DriverInitiated;
         public event EventHandler<ObsalinEventArgs> ResponseFiltered;
 
+        /// <summary>Sets the profile up off the UI thread, as the browser's environment starts, then opens the first page.</summary>
         public async Task InitBrowser()
         {
-            if (Cfg.DeleteFolderBeforeStart && Directory.Exists(Cfg.SessionFolder)) Directory.Delete(Cfg.SessionFolder, true);
-            Directory.CreateDirectory(Cfg.SessionFolder);
-            if (File.Exists(CookieFile))
-                foreach (var cookie in JsonConvert.DeserializeObject<List<Cookie>>(File.ReadAllText(CookieFile)))
-                {
-                    cookies.Add(cookie);
-                    origins.Add(new Uri("http://" + cookie.Domain.TrimStart('.')));
-                }
+            await Task.Run(() =>
+            {
+                if (Cfg.DeleteFolderBeforeStart && Directory.Exists(Cfg.SessionFolder)) Directory.Delete(Cfg.SessionFolder, true);
+                Directory.CreateDirectory(Cfg.SessionFolder);
+                if (File.Exists(CookieFile))
+                    foreach (var cookie in JsonConvert.DeserializeObject<List<Cookie>>(File.ReadAllText(CookieFile)))
+                    {
+                        cookies.Add(cookie);
+                        origins.Add(new Uri("http://" + cookie.Domain.TrimStart('.')));
+                    }
+            });
             client = new HttpClient(new HttpClientHandler { CookieContainer = cookies });
             BrowserInitiated?.Invoke();
             await NavigateAndWaitAsync(Cfg.OpeningUrl, 30000);

@@ -17,7 +17,7 @@ namespace Obsalin
             ReadOnly = true,
             AllowUserToAddRows = false,
             SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
         };
         readonly Timer refresh = new Timer { Interval = 500 };
 
