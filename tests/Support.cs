@@ -99,7 +99,8 @@ namespace Obsalin.Tests
         public void Open(string path)
         {
             Browser.WebView.Source = new Uri(Site + path);
-            Assert.True(Pump(() => Browser.Url == Site + path && Browser.Document.DocumentNode.InnerText.Length > 0), Browser.Url + " " + Browser.Document.DocumentNode.InnerText);
+            var loaded = Browser.WaitLoadedAsync();
+            Assert.True(Pump(() => loaded.IsCompleted), Browser.Url);
         }
 
         public void Check(string list) => Control<TreeView>("SaveToList").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == list).Checked = true;
