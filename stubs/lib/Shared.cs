@@ -147,7 +147,7 @@ namespace Obsalin
         public string Seconds { get; set; } = "seconds";
         public string FilterBlockedUrls { get; set; } = "Blocked URLs (one pattern a line, * for any text)";
         public string ResetDefault { get; set; } = "Reset";
-        public string PhoneInitial { get; set; } = "Only phones that start with these initials (split with a dot) are kept";
+        public string PhoneInitial { get; set; } = "Kept: phones with these initials";
         public string Category { get; set; } = "Category";
         public string Data { get; set; } = "Data";
         public string SaveToList { get; set; } = "Save to list";

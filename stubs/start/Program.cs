@@ -33,6 +33,7 @@ namespace Obsalin
             Application.EnableVisualStyles();
             var account = new Account { Code = Setting("account.code", "demo"), Id = Setting("account.id", "1") };
             var form = new FrmIndotradingCom(account, new HostMenu());
+            form.FormClosed += (s, e) => form.Stop();
             form.Start();
             Application.Run(form);
         }
