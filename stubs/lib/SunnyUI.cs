@@ -84,12 +84,10 @@ namespace Sunny.UI
     {
         public int Radius { get; set; }
         public Font TipsFont { get; set; }
-        public UIStyle Style { get; set; }
     }
 
     public class UISymbolButton : UIButton
     {
-        public int Symbol { get; set; }
     }
 
     public class UICheckBox : CheckBox
@@ -99,7 +97,6 @@ namespace Sunny.UI
 
     public class UILabel : Label
     {
-        public UIStyle Style { get; set; }
     }
 
     public class UITextBox : TextBox
@@ -107,7 +104,6 @@ namespace Sunny.UI
         public Color FillColor { get; set; }
         public Color RectColor { get; set; }
         public bool ShowText { get; set; }
-        public string Watermark { get; set; }
 
         public ContentAlignment TextAlignment
         {
