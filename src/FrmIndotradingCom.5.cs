@@ -42,6 +42,7 @@ namespace Obsalin
                     {
                         AddLog("Container gagal", Module1.SERT("饲饕饝饔", 1951242555), true);
                         StopScrape();
+                        return;
                     }
 
                     step = 3;
@@ -50,6 +51,7 @@ namespace Obsalin
                     {
                         AddLog("Hasil tidak ada", Module1.SERT("\uEF24\uEF03\uEF0B\uEF02", 514387821), true);
                         StopScrape();
+                        return;
                     }
 
                     step = 4;
@@ -69,10 +71,11 @@ namespace Obsalin
                             }
 
                             step = 6;
-                            var locations = await WebView2Helper.FindElementsSafe(Driver, selLocationA, true);
-                            if (locations != null)
+                            var locations = await items.XPathAsync(selLocationA);
+                            info.Location = "";
+                            if (locations.Length > 0)
                             {
-                                info.Location = await locations[index].GetInnerTextAsync();
+                                info.Location = await locations[0].GetInnerTextAsync();
                             }
 
                             step = 7;

@@ -63,7 +63,7 @@ namespace Obsalin
                 step = 3;
 
                 this.Session.Category = this.Category.Text;
-                this.Session.TargetLimit = Convert.ToInt32(this.LimitResults.Text);
+                this.Session.TargetLimit = this.LimitResults.Text == "∞" || this.LimitResults.Text == "" ? int.MaxValue : Convert.ToInt32(this.LimitResults.Text);
                 this.Session.IsDebug = IsDebug.Checked;
                 this.Session.IsLoadImage = IsLoadImages.Checked;
 
@@ -88,7 +88,7 @@ namespace Obsalin
                 this.Session.SearchKeyword = "";
 
                 this.Session.Category = this.Category.Text;
-                this.Session.TargetLimit = Convert.ToInt32(this.LimitResults.Text);
+                this.Session.TargetLimit = this.LimitResults.Text == "" ? int.MaxValue : Convert.ToInt32(this.LimitResults.Text);
 
                 this.Session.ListIds = TreeviewHelper.Descendants(this.SaveToList.Nodes).Where(n => n.Checked).Select(n => n.Name).ToList();
                 this.Session.ListIdsStr = TreeviewHelper.Descendants(this.SaveToList.Nodes).Where(n => n.Checked).Select(n => n.Text).ToList();

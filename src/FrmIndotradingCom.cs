@@ -195,8 +195,9 @@ namespace Obsalin
 				timerSaveToDb.Stop();
 				SaveToMyObsaLin();
 			}
-			catch
+			catch (Exception ex)
 			{
+				AddLog($"Error ({ex.GetBaseException().Message})", ConstDefaultTag.TAG_ERROR, true);
 			}
 			finally
 			{

@@ -32,6 +32,22 @@ namespace Obsalin.Tests
         }
 
         [Fact]
+        public void AnUnlimitedRunStartsAndAListingWithoutACityTakesNoOtherListingsCity()
+        {
+            using (var tool = new Tool())
+            {
+                tool.Open("/category/agriculture");
+                tool.Check("Sumatra");
+                tool.Control<TextBox>("LimitResults").Text = "∞";
+                tool.Control<Button>("BtnProses").PerformClick();
+                Assert.True(tool.Session.IsProcessing);
+                Assert.True(Tool.Pump(() => !tool.Session.IsProcessing), "the run did not end");
+                Assert.Equal(int.MaxValue, tool.Session.TargetLimit);
+                Assert.Equal("", Assert.Single(tool.Result.Datas).City);
+            }
+        }
+
+        [Fact]
         public void StartingWithNoListCheckedWarnsAndStartsNothing()
         {
             using (var tool = new Tool())
