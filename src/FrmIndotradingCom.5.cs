@@ -55,7 +55,7 @@ namespace Obsalin
                     }
 
                     step = 4;
-                    foreach ((var items, int index) in listItemContainers.Select((items, index) => (items, index)))
+                    foreach (var items in listItemContainers)
                     {
                         if (Session.Targets.Count < Session.TargetLimit)
                         {
