@@ -42,15 +42,15 @@ namespace Obsalin
 
         private async void OnDriverInitiated()
         {
-            int Step = 0;
+            int step = 0;
 
             try
             {
                 Invoke(new Action(() =>
                 {
-                    Step = 1;
+                    step = 1;
                     Driver = Browser.Driver;
-                    Step = 2;
+                    step = 2;
                     if (!Session.IsProcessing) return;
                     // The run's stop button is usable once the driver is there.
                     BtnProses.Enabled = true;
@@ -59,7 +59,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(string.Format("Step {0} OnWebBrowUpdatedWindowSize  {1} ", Step, ex.Message), Module1.SERT("洞洩洩洴洩", 381840731), true);
+                AddLog(string.Format("Step {0} OnWebBrowUpdatedWindowSize  {1} ", step, ex.Message), Module1.SERT("洞洩洩洴洩", 381840731), true);
             }
         }
 

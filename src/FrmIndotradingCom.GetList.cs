@@ -55,14 +55,14 @@ namespace Obsalin
                     }
 
                     step = 4;
-                    foreach (var items in listItemContainers)
+                    foreach (var listing in listItemContainers)
                     {
                         if (Session.Targets.Count < Session.TargetLimit)
                         {
-                            await items.EvaluateFunctionAsync("el => el.scrollIntoView()");
+                            await listing.EvaluateFunctionAsync("el => el.scrollIntoView()");
 
                             step = 5;
-                            var titles = await items.XPathAsync(selTitleA);
+                            var titles = await listing.XPathAsync(selTitleA);
                             if (titles.Length > 0)
                             {
                                 info.Name = await titles.First().GetInnerTextAsync();
@@ -71,7 +71,7 @@ namespace Obsalin
                             }
 
                             step = 6;
-                            var locations = await items.XPathAsync(selLocationA);
+                            var locations = await listing.XPathAsync(selLocationA);
                             info.Location = "";
                             if (locations.Length > 0)
                             {
@@ -84,7 +84,7 @@ namespace Obsalin
                                 step = 8;
                                 var between = StringHelper.GetBetween(info.Url, Module1.SERT("䯩", 1139035076), Module1.SERT("ᆊᇅᇗᇔᇜ", 883691940));
                                 string extId = between.Split(Module1.SERT("㙝", 1870018160), StringSplitOptions.None).Last();
-                                if (Session.Targets.Where(target => target.ExtId == extId).Count() == 0)
+                                if (!Session.Targets.Any(target => target.ExtId == extId))
                                 {
                                     Session.Targets.Add(new LeadTarget(extId, info.Name, info.Url, ToolCode, Session.SearchKeyword));
                                     AddCity.Add(new addcity(info.Name, info.Url, info.Location));

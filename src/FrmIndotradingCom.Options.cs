@@ -35,20 +35,20 @@ namespace Obsalin
 
         private async void Category_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int Section = 0;
+            int step = 0;
             try
             {
-                Section = 1;
+                step = 1;
                 Session.Category = Category.Text;
-                Section = 2;
+                step = 2;
 
                 var cateId = GetCategoryId(Session.Category);
 
 
-                Section = 3;
+                step = 3;
 
                 var url = UrlUtama + Module1.SERT("슚", 1697432245) + cateId;
-                Section = 4;
+                step = 4;
 
                 if (Browser != null)
                 {
@@ -58,7 +58,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(string.Format(Module1.SERT("", 1281374248), Section, ex.Message), Module1.SERT("", 785400936), true);
+                AddLog(string.Format(Module1.SERT("", 1281374248), step, ex.Message), Module1.SERT("", 785400936), true);
 
             }
         }

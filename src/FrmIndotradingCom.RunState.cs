@@ -37,9 +37,7 @@ namespace Obsalin
                 // already on.
                 Session.IsProcessing = true;
                 Session.IsStopScroll = true;
-#pragma warning disable CS0618 // Type or member is obsolete
                 BtnProses.Text = BaseConfig<CT>.Current.Stop;
-#pragma warning restore CS0618 // Type or member is obsolete
                 BtnProses.Enabled = true;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
@@ -76,9 +74,7 @@ namespace Obsalin
             BtnRefreshList.Enabled = true;
             BtnOtherOptions.Enabled = true;
             BtnActions.Enabled = true;
-#pragma warning disable CS0618 // Type or member is obsolete
             BtnProses.Text = BaseConfig<CT>.Current.Start;
-#pragma warning restore CS0618 // Type or member is obsolete
             BtnProses.Enabled = true;
 
             Progres.Visible = false;

@@ -13,17 +13,17 @@ namespace Obsalin
     {
         public async void ScrollAndNextPage()
         {
-            int curStep = 0;
+            int step = 0;
             try
             {
-                curStep = 1;
+                step = 1;
                 Session.LastProcess = SERT("jw", 180484419);
-                curStep = 2;
+                step = 2;
 
                 int delay = new RandomGenerator().RandomNumber(Session.Cfg.IntervalListMin, Session.Cfg.IntervalListMax);
                 ShowWaiting(delay);
                 await Task.Delay(delay * 1000);
-                curStep = 3;
+                step = 3;
 
                 if (IsDevelopment)
                     App.IsiListKode(ToolId, 201, SERT("@f", 930080769), SERT("z", 1005869626));
@@ -35,7 +35,7 @@ namespace Obsalin
 
                 if (selTarget is null)
                 {
-                    curStep = 5;
+                    step = 5;
 
                     if (!await AutoLogin())
                     {
@@ -50,23 +50,23 @@ namespace Obsalin
                     }
                 }
 
-                curStep = 6;
+                step = 6;
 
                 var noResult = await WebView2Helper.FindElementSafe(Driver, selNoResultFound, true);
                 if (noResult is not null)
                 {
-                    curStep = 7;
+                    step = 7;
                     StopScrape();
                     AddLog(BaseConfig<CT>.Current.NoResultStop, SERT("6;hv6yy~q|{s` ", 1139792696), true);
                     ShowWarningDialog(BaseConfig<CT>.Current.NoResultStop, true);
                     return;
                 }
 
-                curStep = 7;
+                step = 7;
 
                 await GetList();
                 int targetCount = Session.Targets.Count;
-                curStep = 8;
+                step = 8;
 
                 if (targetCount > 0)
                 {
@@ -79,21 +79,16 @@ namespace Obsalin
                     AddLog(BaseConfig<CT>.Current.NoResultStop, SERT("팲팕팝팔", 1469043579), true);
                     StopScrape();
                 }
-
-                selLogin = null;
-                selTarget = null;
-                noResult = null;
             }
             catch (Exception ex)
             {
-                AddLog(string.Format(SERT("7;0~2rqq|i ~w2t{s", 1979402046), curStep, ex.Message), SERT("8:7 )+", 18826074), true);
+                AddLog(string.Format(SERT("7;0~2rqq|i ~w2t{s", 1979402046), step, ex.Message), SERT("8:7 )+", 18826074), true);
                 StopScrape();
             }
         }
-        public async Task SetDataList(bool CallFromRefresh = false)
+        public async Task SetDataList(bool callFromRefresh = false)
         {
             var api = new RsApi<List<List>>();
-            var list = new List<string>();
 
             try
             {
@@ -126,7 +121,7 @@ namespace Obsalin
             }
         }
         private async void SetupForm(Account account, object frmMenu)
-            {
+        {
             InitForm(account);
             try
             {
@@ -143,113 +138,115 @@ namespace Obsalin
                 }
                 finally
                 {
-                    var list = api.Data;
-
-                    foreach (ExtractorCode o in list)
+                    foreach (ExtractorCode extractorCode in api.Data)
                     {
-                        string code = o.Code;
-                        AppSession? opts = Session;
-                        int num = o.Id;
-                        switch (num)
+                        switch (extractorCode.Id)
                         {
                             case 75:
                                 {
-                                    var setting = new Extractor_75(opts)
+                                    var setting = new Extractor_75(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             case 85:
                                 {
-                                    var setting = new Extractor_85(opts)
+                                    var setting = new Extractor_85(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             case 130:
                             {
-                                var setting = new Extractor_130(opts)
+                                var setting = new Extractor_130(Session)
                                 {
-                                    Code = code, ToolId = ToolId
+                                    Code = extractorCode.Code, ToolId = ToolId
                                 };
 
-                                if (setting.IsValidSession && (setting is not null))
-                                    setting.ToRuntime(ref Session); break;
+                                if (setting.IsValidSession)
+                                    setting.ToRuntime(ref Session);
+                                break;
                             }
                             case 218:
                                 {
-                                    var setting = new Extractor_218(opts)
+                                    var setting = new Extractor_218(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             case 242:
                                 {
-                                    var setting = new Extractor_242(opts)
+                                    var setting = new Extractor_242(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             case 249:
                                 {
-                                    var setting = new Extractor_249(opts)
+                                    var setting = new Extractor_249(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             case 250:
                                 {
-                                    var setting = new Extractor_250(opts)
+                                    var setting = new Extractor_250(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             case 278:
                             {
-                                var setting = new Extractor_278(opts)
+                                var setting = new Extractor_278(Session)
                                 {
-                                    Code = code, ToolId = ToolId
+                                    Code = extractorCode.Code, ToolId = ToolId
                                 };
 
-                                if (setting.IsValidSession && (setting is not null))
-                                    setting.ToRuntime(ref Session); break;
+                                if (setting.IsValidSession)
+                                    setting.ToRuntime(ref Session);
+                                break;
                             }
                             case 287:
                                 {
-                                    var setting = new Extractor_287(opts)
+                                    var setting = new Extractor_287(Session)
                                     {
-                                        Code = code, ToolId = ToolId
+                                        Code = extractorCode.Code, ToolId = ToolId
                                     };
 
-                                    if (setting.IsValidSession && (setting is not null))
-                                        setting.ToRuntime(ref Session); break;
+                                    if (setting.IsValidSession)
+                                        setting.ToRuntime(ref Session);
+                                    break;
                                 }
                             default:
-                                ExtractorBase listReady = new ExtractorBase(opts);
                                 break;
                         }
                     }
 
-                    AppSession ioex = Session;
-                    await ioex["Login"].Action();
+                    await Session["Login"].Action();
                 }
             }
             finally

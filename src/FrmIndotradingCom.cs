@@ -2,10 +2,8 @@ using Obsalin.Shared;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Microsoft.CSharp.RuntimeBinder;
 using Timer = System.Timers.Timer;
 
 namespace Obsalin
@@ -67,7 +65,6 @@ namespace Obsalin
 		System.ComponentModel.IContainer components;
 		#endregion
 		readonly AngleSharp.Html.Parser.HtmlParser Parser;
-		static CallSite<Action<CallSite, FrmIndotradingCom, Account, object>> InitCallSite;
 
 		public FrmIndotradingCom(Account account, object frmMenu)
 		{
@@ -77,7 +74,7 @@ namespace Obsalin
 			UrlUtama = "https://www.indotrading.com";
 			CountNewMessage = 0;
 			AddCity = new List<addcity>();
-			IsDevelopment = -4 > 0;
+			IsDevelopment = false;
 			selContainerList = "";
 			selNoResultFound = "";
 			IsLastSessionNotCompleted = false;
@@ -96,23 +93,15 @@ namespace Obsalin
 			};
 			components = null;
 			InitializeComponent();
-			if (InitCallSite == null)
-				InitCallSite = CallSite<Action<CallSite, FrmIndotradingCom, Account, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(
-						CSharpBinderFlags.InvokeSimpleName | CSharpBinderFlags.ResultDiscarded, "SetupForm",
-						null, typeof(FrmIndotradingCom),
-						new CSharpArgumentInfo[] {
-									CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null),
-									CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null),
-									CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
-			InitCallSite.Target(InitCallSite, this, account, frmMenu);
+			SetupForm(account, frmMenu);
 		}
 		private void BtnProses_Click(object sender, EventArgs e)
 		{
-			if (Session.IsProcessing == (-4 > 0)) StartScrape();
+			if (!Session.IsProcessing) StartScrape();
 			else
 			{
 				StopScrape();
-				AddLog(Sunny.UI.BaseConfig<CT>.Current.StopByUser, Module1.SERT("ᶥᶂᶊᶃ", 1365188076), true);
+				AddLog(BaseConfig<CT>.Current.StopByUser, Module1.SERT("ᶥᶂᶊᶃ", 1365188076), true);
 			}
 		}
 
@@ -139,14 +128,14 @@ namespace Obsalin
 		{
 			if (e.KeyCode == Keys.Enter)
 			{
-				e.Handled = -3 != 0;
+				e.Handled = true;
 				BtnProses_Click(this, e);
 			}
 		}
 
 		private void LimitResults_TextChanged(object sender, EventArgs e)
 		{
-			if (string.IsNullOrEmpty(LimitResults.Text) == (-4 > 0)) if (StringHelper.IsNumber(LimitResults.Text)) Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
+			if (!string.IsNullOrEmpty(LimitResults.Text)) if (StringHelper.IsNumber(LimitResults.Text)) Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
 		}
 
 
