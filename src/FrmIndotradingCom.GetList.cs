@@ -87,7 +87,7 @@ namespace Obsalin
                                 if (!Session.Targets.Any(target => target.ExtId == extId))
                                 {
                                     Session.Targets.Add(new LeadTarget(extId, info.Name, info.Url, ToolCode, Session.SearchKeyword));
-                                    AddCity.Add(new addcity(info.Name, info.Url, info.Location));
+                                    ListingCities.Add(new addcity(info.Name, info.Url, info.Location));
                                 }
 
                             }

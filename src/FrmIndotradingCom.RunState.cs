@@ -1,9 +1,9 @@
 /*
- * Partial form logic that moves the scraper between its states. SetForDatas locks the option
+ * Partial form logic that moves the scraper between its states. StartGetDetail locks the option
  * controls, starts both save timers and calls GetDetail, but only when the session's last process
  * is marked done. ProsesEnd reverses those steps, shows export only when results exist and saves
  * the session. SetFilterUrl passes patterns split on CT.Keys.EnterKey to the browser's request
- * filter, and SetProMax advances the progress bar by one.
+ * filter, and StepProgress advances the progress bar by one.
  */
 using Sunny.UI;
 using System;
@@ -18,7 +18,7 @@ namespace Obsalin
 {
     public partial class FrmIndotradingCom : FrmWithCallBack
     {
-        private void SetForDatas()
+        private void StartGetDetail()
         {
             BtnContinue.Visible = false;
             // Only a finished listing pass moves on to detail collection; otherwise the only
@@ -45,7 +45,7 @@ namespace Obsalin
             }
         }
 
-        private void BtnWaitingIsClick()
+        private void StopWaiting()
         {
             TimerWaiting.Stop();
             Waiting.Visible = false;
@@ -89,7 +89,7 @@ namespace Obsalin
 
         }
 
-        private void SetProMax()
+        private void StepProgress()
         {
             // Each call adds exactly one step to the bar.
             Progres.Value++;

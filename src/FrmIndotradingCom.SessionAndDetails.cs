@@ -80,7 +80,7 @@ namespace Obsalin
         {
             WaitingLeft--;
             Waiting.Text = $"{WaitingLeft} {BaseConfig<CT>.Current.Seconds}";
-            if (WaitingLeft <= 0) BtnWaitingIsClick();
+            if (WaitingLeft <= 0) StopWaiting();
         }
 
         void HandleBrowserInitiated()
@@ -91,7 +91,7 @@ namespace Obsalin
 
         void StopScrapeInUi()
         {
-            BtnWaitingIsClick();
+            StopWaiting();
             ProsesEnd();
             // A detail pass with targets left can be continued.
             BtnContinue.Visible = Session.LastProcess == CT.Values.Done && Session.ScrollKe <= Session.Targets.Count;
@@ -99,7 +99,7 @@ namespace Obsalin
 
         void ContinueProcess()
         {
-            SetForDatas();
+            StartGetDetail();
         }
 
         /// <summary>Visits each target from where the session stands and adds its details as a result.</summary>
@@ -131,11 +131,11 @@ namespace Obsalin
                         Url = target.Url,
                         Phone = Field("selDetailPhone"),
                         Address = Field("selDetailAddress"),
-                        City = AddCity.LastOrDefault(c => c.url == target.Url && c.name == target.Name)?.city ?? ""
+                        City = ListingCities.LastOrDefault(c => c.url == target.Url && c.name == target.Name)?.city ?? ""
                     };
                     step = 3;
                     Session.ScrollKe = i + 2;
-                    SetProMax();
+                    StepProgress();
                     if (KeepLead(lead, Session.Cfg))
                     {
                         Result.AddData(lead);

@@ -1,6 +1,6 @@
 /*
- * Declares the data types behind a collection run, plus the COM-visible partial form class, whose
- * body here is empty. AppSession holds the mutable per-run state. Its constructor fills in start
+ * Declares the data types behind a collection run, plus an empty part of the form class.
+ * AppSession holds the mutable per-run state. Its constructor fills in start
  * values, and SetData later swaps in result and log lists together while stamping the update time.
  * The other classes are plain property bags with no validation.
  */

@@ -19,7 +19,7 @@ namespace Obsalin
 		public string ToolName;
 		public string UrlUtama;
 		public int CountNewMessage;
-		List<addcity> AddCity;
+		List<addcity> ListingCities;
 		bool IsDevelopment;
 		string selContainerList;
 		string selNoResultFound;
@@ -73,7 +73,7 @@ namespace Obsalin
 			ToolName = Module1.SERT("⤼⤛⤑⤚⤁⤇⤔⤑⤜⤛⤒⥛⤖⤚⤘⥕⤰⤍⤁⤇⤔⤖⤁⤚⤇⥕⥘⥕⤡⤐⤔⤘⥕⥖⥄", 1386752373);
 			UrlUtama = "https://www.indotrading.com";
 			CountNewMessage = 0;
-			AddCity = new List<addcity>();
+			ListingCities = new List<addcity>();
 			IsDevelopment = false;
 			selContainerList = "";
 			selNoResultFound = "";

@@ -520,7 +520,7 @@ namespace Obsalin
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "⌦";
-            Load += FrmInstagramSetting_Load;
+            Load += FrmIndotradingComSetting_Load;
             Controls.SetChildIndex(LblInterval, 0);
             Controls.SetChildIndex(LblOptions, 0);
             Controls.SetChildIndex(Tab1, 0);

@@ -34,7 +34,7 @@ namespace Obsalin
             if (SdhInit) SetFilterPhoneInitial();
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmIndotradingComSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
             SdhInit = true;
@@ -140,7 +140,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            var separator = "";
+            var preview = "";
 
             try
             {
@@ -149,20 +149,20 @@ namespace Obsalin
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var textX = StringHelper.GetBetween(PhoneFormat.Text, "{", "}");
+                    var prefix = StringHelper.GetBetween(PhoneFormat.Text, "{", "}");
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        var numbers = FilterPhoneInitial.Text.Split(new string[] { "." }, System.StringSplitOptions.None);
+                        var numbers = FilterPhoneInitial.Text.Split(new string[] { "." }, StringSplitOptions.None);
 
                         var listOfPhone = new List<string>();
 
                         foreach (var phoneNo in numbers)
                         {
-                            listOfPhone.Add(textX + phoneNo + " ...");
+                            listOfPhone.Add(prefix + phoneNo + " ...");
                         }
 
-                        separator = string.Join(Environment.NewLine, listOfPhone);
+                        preview = string.Join(Environment.NewLine, listOfPhone);
                     }
                 }
             }
@@ -171,7 +171,7 @@ namespace Obsalin
                 App.Debug("" + ex.Message, "");
             }
 
-            FilterPhoneInitialInfo.Text = separator + Environment.NewLine + Environment.NewLine + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = preview + Environment.NewLine + Environment.NewLine + BaseConfig<CT>.Current.PhoneInitial;
         }
     }
 }
