@@ -25,7 +25,7 @@ namespace Obsalin
 
                 step = 2;
 
-                for (int checkLogin = 0; checkLogin < 10000 / 100; checkLogin++)
+                for (int wait = 0; wait < 10000 / 100; wait++)
                 {
                     if (Browser != null) break;
 
